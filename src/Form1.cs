@@ -877,6 +877,7 @@ namespace WindowsApplication1
         {
             double[] po;
             int tis, hj, iv;
+            string res = "";
             tis = Conversions.ToInteger(TrackBar1.Value);
             hj = checked((int)Math.Round(Conversion.Int(2000d / TrackBar1.Value)));
             po = new double[checked(hj + 1)];
@@ -899,9 +900,10 @@ namespace WindowsApplication1
             for (iv = 1; iv <= loopTo1; iv++)
             {
                 RichTextBox1.AppendText(Conversions.ToString(po[iv]) + "\n");
+                res = res + Conversions.ToString(po[iv]) + "\n";
             }
 
-            My.MyProject.Computer.Clipboard.Clear();
+            My.MyProject.Computer.Clipboard.SetText(res);
         }
         private Stopwatch t;
         string com;

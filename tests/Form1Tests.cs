@@ -103,7 +103,7 @@ public class Form1Tests : IDisposable
     }
 
     [Fact]
-    public void SeveralBurstsAppendALineEachAndClearTheClipboard()
+    public void SeveralBurstsAppendALineEachAndCopyThemToTheClipboard()
     {
         form.TrackBar1.Value = 500;
         Clipboard.SetText("before");
@@ -111,7 +111,7 @@ public class Form1Tests : IDisposable
         string[] lines = Lines();
         Assert.Equal(4, lines.Length);
         Assert.All(lines, line => Assert.Matches(@"^\d+$", line));
-        Assert.False(Clipboard.ContainsText());
+        Assert.Equal(form.RichTextBox1.Text, Clipboard.GetText());
     }
 
     [Fact]

@@ -38,9 +38,9 @@ namespace Microsoft.VisualBasic.MyServices
 {
     public class ClipboardProxy
     {
-        public void Clear()
+        public void SetText(string text)
         {
-            System.Windows.Forms.Clipboard.Clear();
+            System.Windows.Forms.Clipboard.SetText(text);
         }
     }
 }
