@@ -263,15 +263,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button1_Click;
+                EventHandler handler = Button1_Click;
                 if (_Button1 != null)
                 {
-                    _Button1.Click -= value2;
+                    _Button1.Click -= handler;
                 }
                 _Button1 = value;
                 if (_Button1 != null)
                 {
-                    _Button1.Click += value2;
+                    _Button1.Click += handler;
                 }
             }
         }
@@ -288,15 +288,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button2_Click;
+                EventHandler handler = Button2_Click;
                 if (_Button2 != null)
                 {
-                    _Button2.Click -= value2;
+                    _Button2.Click -= handler;
                 }
                 _Button2 = value;
                 if (_Button2 != null)
                 {
-                    _Button2.Click += value2;
+                    _Button2.Click += handler;
                 }
             }
         }
@@ -313,15 +313,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button3_Click;
+                EventHandler handler = Button3_Click;
                 if (_Button3 != null)
                 {
-                    _Button3.Click -= value2;
+                    _Button3.Click -= handler;
                 }
                 _Button3 = value;
                 if (_Button3 != null)
                 {
-                    _Button3.Click += value2;
+                    _Button3.Click += handler;
                 }
             }
         }
@@ -338,15 +338,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button4_Click;
+                EventHandler handler = Button4_Click;
                 if (_Button4 != null)
                 {
-                    _Button4.Click -= value2;
+                    _Button4.Click -= handler;
                 }
                 _Button4 = value;
                 if (_Button4 != null)
                 {
-                    _Button4.Click += value2;
+                    _Button4.Click += handler;
                 }
             }
         }
@@ -363,15 +363,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button5_Click;
+                EventHandler handler = Button5_Click;
                 if (_Button5 != null)
                 {
-                    _Button5.Click -= value2;
+                    _Button5.Click -= handler;
                 }
                 _Button5 = value;
                 if (_Button5 != null)
                 {
-                    _Button5.Click += value2;
+                    _Button5.Click += handler;
                 }
             }
         }
@@ -404,15 +404,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button6_Click;
+                EventHandler handler = Button6_Click;
                 if (_Button6 != null)
                 {
-                    _Button6.Click -= value2;
+                    _Button6.Click -= handler;
                 }
                 _Button6 = value;
                 if (_Button6 != null)
                 {
-                    _Button6.Click += value2;
+                    _Button6.Click += handler;
                 }
             }
         }
@@ -461,15 +461,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button7_Click;
+                EventHandler handler = Button7_Click;
                 if (_Button7 != null)
                 {
-                    _Button7.Click -= value2;
+                    _Button7.Click -= handler;
                 }
                 _Button7 = value;
                 if (_Button7 != null)
                 {
-                    _Button7.Click += value2;
+                    _Button7.Click += handler;
                 }
             }
         }
@@ -502,15 +502,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = TrackBar1_ValueChanged;
+                EventHandler handler = TrackBar1_ValueChanged;
                 if (_TrackBar1 != null)
                 {
-                    _TrackBar1.ValueChanged -= value2;
+                    _TrackBar1.ValueChanged -= handler;
                 }
                 _TrackBar1 = value;
                 if (_TrackBar1 != null)
                 {
-                    _TrackBar1.ValueChanged += value2;
+                    _TrackBar1.ValueChanged += handler;
                 }
             }
         }
@@ -527,15 +527,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button8_Click;
+                EventHandler handler = Button8_Click;
                 if (_Button8 != null)
                 {
-                    _Button8.Click -= value2;
+                    _Button8.Click -= handler;
                 }
                 _Button8 = value;
                 if (_Button8 != null)
                 {
-                    _Button8.Click += value2;
+                    _Button8.Click += handler;
                 }
             }
         }
@@ -552,15 +552,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button9_Click;
+                EventHandler handler = Button9_Click;
                 if (_Button9 != null)
                 {
-                    _Button9.Click -= value2;
+                    _Button9.Click -= handler;
                 }
                 _Button9 = value;
                 if (_Button9 != null)
                 {
-                    _Button9.Click += value2;
+                    _Button9.Click += handler;
                 }
             }
         }
@@ -577,15 +577,15 @@ namespace WindowsApplication1
             [DebuggerNonUserCode()]
             set
             {
-                EventHandler value2 = Button10_Click;
+                EventHandler handler = Button10_Click;
                 if (_Button10 != null)
                 {
-                    _Button10.Click -= value2;
+                    _Button10.Click -= handler;
                 }
                 _Button10 = value;
                 if (_Button10 != null)
                 {
-                    _Button10.Click += value2;
+                    _Button10.Click += handler;
                 }
             }
         }
