@@ -670,7 +670,7 @@ namespace WindowsApplication1
         {
             t.Reset();
             t.Start();
-            string t12, t22;
+            string t1, t2;
             int i, j;
             i = 1;
             do
@@ -678,8 +678,8 @@ namespace WindowsApplication1
                 j = 1;
                 do
                 {
-                    t22 = Strings.Space(13);
-                    t12 = t22 + t22;
+                    t2 = Strings.Space(13);
+                    t1 = t2 + t2;
                     j = checked(j + 1);
                 }
                 while (j <= 820);
@@ -741,7 +741,7 @@ namespace WindowsApplication1
             t.Reset();
             double ps;
             int tis;
-            tis = Conversions.ToInteger(TrackBar1.Value);
+            tis = TrackBar1.Value;
             ps = 0d;
             t.Start();
             while (t.ElapsedMilliseconds < tis)
@@ -878,11 +878,10 @@ namespace WindowsApplication1
             double[] po;
             int tis, hj, iv;
             string res = "";
-            tis = Conversions.ToInteger(TrackBar1.Value);
+            tis = TrackBar1.Value;
             hj = checked((int)Math.Round(Conversion.Int(2000d / TrackBar1.Value)));
             po = new double[checked(hj + 1)];
-            var loopTo = hj;
-            for (iv = 1; iv <= loopTo; iv++)
+            for (iv = 1; iv <= hj; iv++)
             {
                 po[iv] = 0d;
                 t.Reset();
@@ -896,8 +895,7 @@ namespace WindowsApplication1
                 po[iv] = Conversion.Int(po[iv] / t.ElapsedMilliseconds);
             }
 
-            var loopTo1 = hj;
-            for (iv = 1; iv <= loopTo1; iv++)
+            for (iv = 1; iv <= hj; iv++)
             {
                 RichTextBox1.AppendText(Conversions.ToString(po[iv]) + "\n");
                 res = res + Conversions.ToString(po[iv]) + "\n";

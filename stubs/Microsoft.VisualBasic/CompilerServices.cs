@@ -19,11 +19,6 @@ namespace Microsoft.VisualBasic.CompilerServices
         {
             return Value.ToString();
         }
-
-        public static int ToInteger(object Value)
-        {
-            return Convert.ToInt32(Value);
-        }
     }
 
     public static class Operators
