@@ -1,11 +1,8 @@
 using System;
 using System.CodeDom.Compiler;
 using System.ComponentModel;
-using System.Runtime.CompilerServices;
 using System.Configuration;
 using System.Diagnostics;
-using System.Threading;
-using Microsoft.VisualBasic;
 
 namespace WindowsApplication1.My
 {
@@ -21,7 +18,7 @@ namespace WindowsApplication1.My
 
         private static bool addedHandler;
 
-        private static object addedHandlerLockObject = RuntimeHelpers.GetObjectValue(new object());
+        private static object addedHandlerLockObject = new object();
 
         [DebuggerNonUserCode]
         [EditorBrowsable(EditorBrowsableState.Advanced)]
@@ -39,19 +36,13 @@ namespace WindowsApplication1.My
             {
                 if (!addedHandler)
                 {
-                    object obj = addedHandlerLockObject;
-                    Monitor.Enter(obj);
-                    try
+                    lock (addedHandlerLockObject)
                     {
                         if (!addedHandler)
                         {
                             MyProject.Application.Shutdown += AutoSaveSettings;
                             addedHandler = true;
                         }
-                    }
-                    finally
-                    {
-                        Monitor.Exit(obj);
                     }
                 }
                 return defaultInstance;
